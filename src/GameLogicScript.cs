@@ -18,7 +18,7 @@ public class GameLogicScript : MonoBehaviour
 
     public TimerScript scriptTimerScript;
 
-    public m scriptSelectCorrectScript;
+    public Show_drawGroupScript scriptSelectCorrectScript;
 
     public string answerSelected = string.Empty;
 
@@ -57,7 +57,7 @@ public class GameLogicScript : MonoBehaviour
         scriptButtonLogic = (ButtonLogicScript)GameObject.Find("MainGameObject").GetComponent(typeof(ButtonLogicScript));
         // All collaborators are looked up on "MainGameObject", so that object must exist in every
         // game scene.
-        scriptSelectCorrectScript = (m)GameObject.Find("MainGameObject").GetComponent(typeof(m));
+        scriptSelectCorrectScript = (Show_drawGroupScript)GameObject.Find("MainGameObject").GetComponent(typeof(Show_drawGroupScript));
         var loadedLevelName = Application.loadedLevelName;
         // Saves the current scene name so that the repeat action can reload the same mode.
         PlayerPrefs.SetString("tipodejogo", loadedLevelName);
