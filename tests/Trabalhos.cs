@@ -63,10 +63,11 @@ public class Trabalhos : Jogo
         Jogar("btCampanha");
         var certo = Botao(true);
         var outro = Botao(false);
-        Comandos("tap " + certo, "tap " + outro, "wait 2.8");
+        Comandos("tap " + certo, "tap " + outro, "wait 1.1");
+        Assert.Equal("btNormal", Imagem(outro));
+        Comandos("wait 1.7");
         Assert.Contains("[sound] SuspenseAnswer", saida.ToString());
         Assert.Equal("0 Pts", Texto("txtScore"));
-        Assert.Equal("btNormal", Imagem(outro));
         Comandos("wait 0.2");
         Assert.Equal("btCorrect", Imagem(certo));
         Assert.Equal("100 Pts", Texto("txtScore"));
