@@ -1,5 +1,5 @@
 using System.Linq;
-using UnityEngine.UI;
+using UnityEngine;
 using Xunit;
 
 /// <summary>The rules the jobs rest on, where a fault would slip past the job tests.</summary>
@@ -51,10 +51,10 @@ public class Regras : Jogo
     {
         foreach (var (escolha, deNovo) in new[] { ("AskLater", true), ("NoThanks", false) })
         {
-            UnityEngine.PlayerPrefs.SetInt("rateUs", 1);
+            PlayerPrefs.SetInt("rateUs", 1);
             Comandos("tap Enciclopedia", "key escape", "tap " + escolha);
             Assert.Null(Obj("maskRateUs"));
-            UnityEngine.PlayerPrefs.SetInt("rateUs", 1);
+            PlayerPrefs.SetInt("rateUs", 1);
             Comandos("tap Enciclopedia", "key escape");
             Assert.Equal(deNovo, Obj("maskRateUs") != null);
         }
