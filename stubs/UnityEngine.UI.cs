@@ -16,15 +16,14 @@ namespace UnityEngine.UI
 
     public class Slider : Component
     {
-        public float minValue;
         public float maxValue = 1;
         float current;
 
-        /// <summary>Kept between minValue and maxValue.</summary>
+        /// <summary>Kept between 0, the scenes' lowest value, and maxValue.</summary>
         public float value
         {
             get => current;
-            set => current = Math.Clamp(value, minValue, maxValue);
+            set => current = Math.Clamp(value, 0, maxValue);
         }
     }
 
