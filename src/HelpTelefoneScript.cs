@@ -43,8 +43,7 @@ public class HelpTelefoneScript : MonoBehaviour
         var str = RuntimeServices.op_Addition(RuntimeServices.op_Addition(txtQuestion.text, "\n\n"), "Enviado do jogo Conheço Angola");
         var @string = PlayerPrefs.GetString("TelefoneNumber");
         Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(@string, " "), str));
-        // The body is inserted as is, with no URL encoding.
-        var str2 = $"sms:{@string}?body={str}";
+        var str2 = $"sms:{@string}?body={Uri.EscapeDataString(str)}";
         Application.OpenURL(str2);
     }
 

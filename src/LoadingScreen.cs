@@ -44,6 +44,8 @@ public class LoadingScreen : MonoBehaviour
             // Progress is scaled from 0..1 to 0..10; for example, 0.9 gives 9.
             loadedProgress = (int)(async.progress * 10f);
             Debug.Log(RuntimeServices.op_Addition("Progress: ", loadedProgress));
+            progressBar.value = loadedProgress;
+            progressText.text = RuntimeServices.op_Addition(loadedProgress * 10, "%");
             yield return null;
         }
     }

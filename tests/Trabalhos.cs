@@ -30,6 +30,9 @@ public class Trabalhos : Jogo
         Assert.Null(Obj("btCampanha"));
         Comandos("tap ShowUI", "tap btCampanha");
         Assert.NotNull(Obj("background"));
+        Comandos("wait 0");
+        Assert.Equal(2, Obj("progressBar").GetComponent<UnityEngine.UI.Slider>().value);
+        Assert.Equal("20%", Texto("progressText"));
         Comandos("wait 0.2");
         Assert.Equal("GameCampanha", Application.loadedLevelName);
         Assert.Equal("Campanha", PlayerPrefs.GetString("tipogame"));
@@ -148,7 +151,7 @@ public class Trabalhos : Jogo
         Comandos("type txtTelefone 923000002", "tap btEnviarMsg");
         Assert.Null(Obj("MaskTelefone"));
         Assert.Equal("923000002", PlayerPrefs.GetString("TelefoneNumber"));
-        Assert.Contains("[device] open sms:923000002?body=" + Texto("Question"), saida.ToString());
+        Assert.Contains("[device] open sms:923000002?body=" + System.Uri.EscapeDataString(Texto("Question") + "\n\nEnviado do jogo Conheço Angola") + "\n", saida.ToString());
         Assert.False(Tocavel("btTelefone"));
     }
 
