@@ -26,14 +26,13 @@ public class EscapeScript : MonoBehaviour
     /// </summary>
     public virtual void Close()
     {
-        var verdade = true;
         if (!closedShowed)
         {
             closeWindow.SetActive(true);
             closedShowed = true;
             Time.timeScale = 0;
         }
-        else if (closedShowed == verdade)
+        else if (closedShowed)
         {
             closeWindow.SetActive(false);
             closedShowed = false;

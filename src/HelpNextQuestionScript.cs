@@ -28,8 +28,7 @@ public class HelpNextQuestionScript : MonoBehaviour
 
     public virtual void NextQuestion()
     {
-        var verdade = true;
-        if (nextQuestionOn == verdade)
+        if (nextQuestionOn)
         {
             scriptGameLogic.NextQuestionHelp();
             btNextQuestion.interactable = false;

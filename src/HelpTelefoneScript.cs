@@ -53,8 +53,7 @@ public class HelpTelefoneScript : MonoBehaviour
     /// </summary>
     public virtual void AjudaTelefone()
     {
-        var verdade = true;
-        if (TelefoneOn == verdade)
+        if (TelefoneOn)
         {
             telefoneNumber = PlayerPrefs.GetString("TelefoneNumber");
             txtTelefone.text = telefoneNumber;

@@ -31,8 +31,7 @@ public class HelpTempo : MonoBehaviour
     /// </summary>
     public virtual void MoreTime()
     {
-        var verdade = true;
-        if (TimeOn == verdade)
+        if (TimeOn)
         {
             // The button is disabled but TimeOn is never cleared, so only the disabled button
             // stops reuse.
