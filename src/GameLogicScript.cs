@@ -58,9 +58,8 @@ public class GameLogicScript : MonoBehaviour
         // All collaborators are looked up on "MainGameObject", so that object must exist in every
         // game scene.
         scriptSelectCorrectScript = (Show_drawGroupScript)GameObject.Find("MainGameObject").GetComponent(typeof(Show_drawGroupScript));
-        var loadedLevelName = Application.loadedLevelName;
         // Saves the current scene name so that the repeat action can reload the same mode.
-        PlayerPrefs.SetString("tipodejogo", loadedLevelName);
+        PlayerPrefs.SetString("tipodejogo", Application.loadedLevelName);
         // Only the timed scene has a TimerScript, so scriptTimerScript stays null in campaign
         // mode.
         if (Application.loadedLevelName == "GameTime")

@@ -36,8 +36,7 @@ public class HelpTempo : MonoBehaviour
             // The button is disabled but TimeOn is never cleared, so only the disabled button
             // stops reuse.
             btTime.interactable = false;
-            var num = scriptTimerScript.slTimer.value;
-            if (!(num <= 5))
+            if (!(scriptTimerScript.slTimer.value <= 5))
                 scriptTimerScript.slTimer.value = 10;
             else
                 scriptTimerScript.slTimer.value = scriptTimerScript.slTimer.value + 5;

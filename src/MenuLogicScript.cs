@@ -86,8 +86,7 @@ public class MenuLogicScript : MonoBehaviour
     /// </summary>
     public virtual void RepetirJogo()
     {
-        var @string = PlayerPrefs.GetString("tipodejogo");
-        Application.LoadLevel(@string);
+        Application.LoadLevel(PlayerPrefs.GetString("tipodejogo"));
     }
 
     public virtual void Main()
