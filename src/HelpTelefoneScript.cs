@@ -40,11 +40,10 @@ public class HelpTelefoneScript : MonoBehaviour
     /// </summary>
     public virtual void Mensagem()
     {
-        var str = RuntimeServices.op_Addition(RuntimeServices.op_Addition(txtQuestion.text, "\n\n"), "Enviado do jogo Conheço Angola");
-        var @string = PlayerPrefs.GetString("TelefoneNumber");
-        Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(@string, " "), str));
-        var str2 = $"sms:{@string}?body={Uri.EscapeDataString(str)}";
-        Application.OpenURL(str2);
+        var mensagem = RuntimeServices.op_Addition(RuntimeServices.op_Addition(txtQuestion.text, "\n\n"), "Enviado do jogo Conheço Angola");
+        var numero = PlayerPrefs.GetString("TelefoneNumber");
+        Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(numero, " "), mensagem));
+        Application.OpenURL($"sms:{numero}?body={Uri.EscapeDataString(mensagem)}");
     }
 
     /// <summary>

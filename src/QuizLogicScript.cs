@@ -120,10 +120,10 @@ public class QuizLogicScript : MonoBehaviour
     {
         for (var i = arr.Length - 1; i > 0; i--)
         {
-            var num = UnityEngine.Random.Range(0, i + 1);
-            var obj = arr[i];
-            arr[i] = arr[num];
-            arr[num] = obj;
+            var j = UnityEngine.Random.Range(0, i + 1);
+            var temp = arr[i];
+            arr[i] = arr[j];
+            arr[j] = temp;
         }
     }
 
